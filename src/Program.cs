@@ -146,8 +146,8 @@ namespace MatrixOperations
             var R = qr.UpperTriangularFactor;
 
             // Cholesky decomposition
-            //  note: matrix must be positive semi-definite
-            CholeskyDecomposition chol = new CholeskyDecomposition(matrix1);
+            //  note: matrix must be symmetric positive definite, as matrix2 is
+            CholeskyDecomposition chol = new CholeskyDecomposition(matrix2);
             var tri = chol.LeftTriangularFactor;
 
             // LU decomposition
