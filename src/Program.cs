@@ -102,7 +102,7 @@ namespace MatrixOperations
             // Element-wise absolute value:
             Matrix.Abs(matrix1);
 
-            // Apply function elemen-twise:
+            // Apply function element-wise:
             Matrix.Apply(data, e => e + 1);
 
             // Normed products:
